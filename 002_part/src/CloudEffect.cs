@@ -1,0 +1,62 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Moves between two points, jumping and flipping the sprite at each end so it always appears to
+/// drift one way.
+/// </summary>
+public class CloudEffect : MonoBehaviour {
+
+	public float finalx = 3.559897f;
+	public float finaly = 3.336352f;
+	public float initialx = -1.446528f;
+	public float initialy =-1.844444f;
+	public float time = 2.5f;
+	bool twist;
+	float newPOsx,newPOsy;
+	// Use this for initialization
+	void Start () 
+	{
+		moveLeft ();
+	}
+		void moveLeft()
+		{
+				StartCoroutine (reposition ());
+				iTween.MoveTo(gameObject,iTween.Hash("x",finalx,"y",finaly,"time",time,"easeType",iTween.EaseType.linear));
+		}
+	
+		IEnumerator reposition()
+		{
+				yield return new WaitForSeconds (time);
+				// Each call swaps the start and end points, saving the old end in newPOsx and
+				// newPOsy.
+				if(!twist)
+				{
+				twist = true;
+						newPOsx = finalx;
+						newPOsy = finaly;
+						finalx = initialx;
+						finaly = initialy;
+						gameObject.transform.position = new Vector2(newPOsx,newPOsy);
+						gameObject.GetComponent<tk2dSprite>().FlipX = !gameObject.GetComponent<tk2dSprite>().FlipX;
+
+				}else{
+					twist = false;
+						initialx = finalx;
+						initialy = finaly;
+						finalx = newPOsx;
+						finaly = newPOsy;
+						gameObject.GetComponent<tk2dSprite>().FlipX = !gameObject.GetComponent<tk2dSprite>().FlipX;
+						gameObject.transform.position = new Vector2(initialx,initialy);
+
+
+				}
+		
+				moveLeft ();
+		}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}

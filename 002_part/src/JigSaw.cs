@@ -1,0 +1,84 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Matches puzzle pieces by index: child i of "setUpObjects" belongs to child i of
+/// "settledObjects", so both parents need the same child count and order.
+/// </summary>
+public class JigSaw : MonoBehaviour {
+
+    ArrayList settledObjects;
+    ArrayList setUpObjects;
+    public string CompleteionCallBack;
+    int objCounter = 0;
+    // Use this for initialization
+    void Start () {
+        settledObjects = new ArrayList();
+        setUpObjects = new ArrayList();
+        //add all the settledObjects in the array list
+        for (int i = 0; i < GameObject.Find("settledObjects").transform.childCount; i++) {   
+
+            GameObject item = GameObject.Find("setUpObjects").transform.GetChild(i).transform.gameObject;
+            setUpObjects.Add(item);
+
+
+            GameObject it1 = GameObject.Find("settledObjects").transform.GetChild(i).transform.gameObject;
+            settledObjects.Add(it1);
+        }
+    }
+    // Update is called once per frame
+    void Update () {
+        for (int i = 0; i < setUpObjects.Count; i++) {
+            GameObject childObject = (GameObject)setUpObjects[i];
+            GameObject it = (GameObject)settledObjects[i];
+            // Tag "1" marks the one piece currently offered; it becomes "2" when placed so it is
+            // counted only once.
+            if (childObject.collider.bounds.Intersects(it.collider.bounds ) && childObject.tag.Equals ("1")) {
+                childObject.tag = "2";
+                StartCoroutine(starsAnim(it));
+                objCounter++;
+                childObject.renderer.enabled = false;
+                it.renderer.enabled = true;
+                iTween.PunchScale(it, iTween.Hash("x", .2f, "y", .2f, "time", 1f));
+                childObject.SetActive(false);
+                // Another piece is offered until every piece is placed; then the completion
+                // message named in the inspector is sent to this object.
+                if (objCounter != setUpObjects.Count) {
+                    postPieceAdjusting();
+                } else {
+
+                    if (gameObject && gameObject.Equals(string.Empty) != true) {
+                        gameObject.SendMessage(CompleteionCallBack);
+                    }
+                }
+            }
+        }
+    }
+
+    IEnumerator starsAnim(GameObject obj) {
+        GameObject.Find("SPARKLE" + Random.Range(1, 5)).audio.Play();
+        GameObject.Find("newStar").transform.position = obj.transform.position;
+        GameObject.Find("newStar").particleSystem.Play();
+        yield return new WaitForSeconds(.5f);
+        GameObject.Find("newStar").particleSystem.Stop();
+    }
+
+    /// <summary>
+    /// Picks random indices until it finds an unused piece; this assumes 22 pieces, and with none
+    /// unused it would recurse without end.
+    /// </summary>
+    void postPieceAdjusting() {
+        int randomObj = Random.Range(0, 22);
+        Debug.Log("random piece is " + randomObj);
+        GameObject it = (GameObject)setUpObjects[randomObj];
+        if (it.tag != "1" && it.tag != "2") {
+            it.tag = "1";
+            GameObject.Find("thinkSound").audio.PlayDelayed(.5f);
+            iTween.MoveTo(it, iTween.Hash("x", GameObject.Find("pPos").transform.position.x, "y", GameObject.Find("pPos").transform.position.y, "time", 1f, "easeType", iTween.EaseType.easeInOutBack));
+            iTween.RotateTo(it, iTween.Hash("z", 900, "speed", 220, "easeType", iTween.EaseType.linear));
+        } else {
+            postPieceAdjusting();
+        }
+    }
+}
