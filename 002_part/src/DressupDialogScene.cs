@@ -162,10 +162,11 @@ public class DressupDialogScene : MonoBehaviour
 	{
 		// The flag is cleared before the dialog is built. If it stayed set, a new grid would be
 		// stacked on top every frame.
-		if (GameManager.Instance.b_IsDialogClicked)
+		if (GameManager.Instance.isStickerDialogClicked)
 		{
-			GameManager.Instance.b_IsDialogClicked = false;
+			GameManager.Instance.isStickerDialogClicked = false;
 			this.disAbleBtns();
+			DressupDialogScene.itemPosition(GameObject.Find(GameManager.Instance.s_DialogObjectName));
 			this.loadDialog();
 		}
 	}

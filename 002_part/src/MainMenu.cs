@@ -190,6 +190,7 @@ public class MainMenu : MonoBehaviour {
 		SoomlaStore.RestoreTransactions ();
 		// Other scripts can read this flag.
 		GameManager.Instance.restoreButtonClicked = true;
+		GameManager.Instance.loadAndroidNative ();
 		// The toast appears as soon as the request is made, without waiting for the restore
 		// result.
 		GameManager.Instance.obj.Call ("showToast", new object[] {"Restore Completed"});
