@@ -34,7 +34,7 @@ namespace UnityEngine
 		/// <summary>Starts the engine afresh: nothing loaded, time 0, prefs kept under dataPath.</summary>
 		public static void Reset(string dataPath, IList<KeyValuePair<string, Action>> buildList)
 		{
-			foreach (GameObject go in objects) go.destroyed = true;
+			foreach (GameObject go in objects.ToList()) go.Kill();
 			objects.Clear(); coroutines.Clear(); doomed.Clear(); Output.Clear(); Exceptions.Clear();
 			frame = 0; time = 0; pendingLevel = -1; levelName = ""; QuitRequested = false;
 			held = pressedNow = releasedNow = false; key = null; pressed = null; acceleration = Vector3.zero;
@@ -87,11 +87,12 @@ namespace UnityEngine
 		public static void Run(float seconds)
 		{
 			int n = (int)Math.Round(seconds / FrameTime);
-			for (int i = 0; i < n && !QuitRequested; i++) Frame();
+			for (int i = 0; i < n; i++) Frame();
 		}
 
 		public static void Frame()
 		{
+			if (QuitRequested) return;
 			if (pressedNow)
 			{
 				pressed = Pick();
