@@ -119,6 +119,8 @@ public class ToolTests : Play
 		a.soundOnAlphaDec = Find("laserSound");
 		a.completionParticles = Find("doneStars");
 		a.completeionSound = Find("doneSound");
+		a.TargetObject = Find("GamePlay1");
+		a.actionName = "postFungusDone";
 		GameObject fungus = Find("fungus1");
 		fungus.transform.position = new Vector3(0, 2, 0);
 		fungus.tag = "1";
@@ -135,6 +137,7 @@ public class ToolTests : Play
 		Wait(.1f);
 		Assert.Equal("100", fungus.tag);
 		Assert.True(a.completionParticles.particleSystem.isPlaying && a.completeionSound.audio.isPlaying);
+		Assert.True(a.TargetObject.GetComponent<GamePlay1>().laserCameraObj.activeSelf);
 		Assert.False(a.particlesOnAlphaDec.particleSystem.isPlaying || a.soundOnAlphaDec.audio.isPlaying);
 		a.completionParticles.particleSystem.Stop();
 		Wait(.1f);

@@ -89,6 +89,7 @@ public class TreatmentTests : Play
 		Wait(0.04f);
 		Assert.True(g.scissorObj.activeSelf);
 		Assert.Equal(Find("clampPos1").transform.position, g.clampObj.transform.position);
+		Assert.Equal(1.15f, g.clampObj.transform.localScale.x, 3);
 		Do("drag 40 60 240 480");
 		Assert.Equal("22222", Tags("bandage"));
 		Assert.False(g.scissorObj.activeSelf);

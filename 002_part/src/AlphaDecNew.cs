@@ -59,6 +59,7 @@ public class AlphaDecNew : MonoBehaviour {
 							if (completeionSound != null) {
 								completeionSound.audio.Play ();
 							}
+							if (TargetObject && !actionName.Equals (string.Empty)) TargetObject.SendMessage (actionName);
 						} else {
 							target.tag = "2";
 							// Alpha is written with white RGB, so any tint on the sprite is lost.
@@ -119,6 +120,7 @@ public class AlphaDecNew : MonoBehaviour {
 							if (completeionSound != null) {
 								completeionSound.audio.Play ();
 							}
+							if (TargetObject && !actionName.Equals (string.Empty)) TargetObject.SendMessage (actionName);
                         } else {
                             target.tag = "2";
                             target.GetComponent<tk2dSprite>().color = new Color(1f, 1f, 1f, target.GetComponent<tk2dSprite>().color.a + alphaValue);
