@@ -85,17 +85,16 @@ public class iTween : MonoBehaviour
 		begun = true;
 		from = Value;
 		to = kind == "movefrom" ? origin : kind == "punchscale" || kind == "shake" ? from : Target(from);
-		float distance = (to - from).magnitude;
+		length = (to - from).magnitude;
 		if (args["path"] is Vector3[])
 		{
 			path = new List<Vector3> { from };
 			path.AddRange((Vector3[])args["path"]);
 			to = path[path.Count - 1];
-			distance = 0;
-			for (int i = 1; i < path.Count; i++) distance += (path[i] - path[i - 1]).magnitude;
+			length = 0;
+			for (int i = 1; i < path.Count; i++) length += (path[i] - path[i - 1]).magnitude;
 		}
-		length = distance;
-		time = args.ContainsKey("speed") ? distance / Number("speed", 1) : Number("time", 1);
+		time = args.ContainsKey("speed") ? length / Number("speed", 1) : Number("time", 1);
 	}
 
 	void Update()
