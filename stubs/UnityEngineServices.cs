@@ -81,7 +81,7 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { Set("s:" + key, value); }
 	}
 
-	public enum KeyCode { None, Escape, Return, Space }
+	public enum KeyCode { Escape }
 
 	/// <summary>Set by the host: the pointer in pixels from the bottom left, its button, keys and tilt.</summary>
 	public static class Input

@@ -42,9 +42,7 @@ public class tk2dSprite : MonoBehaviour
 
 public class tk2dSpriteAnimator : MonoBehaviour
 {
-	public bool Playing { get; private set; }
-
-	public void Play() { Playing = true; }
+	public void Play() { }
 }
 
 public class tk2dButton : MonoBehaviour { }
