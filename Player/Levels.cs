@@ -91,7 +91,8 @@ public static class Levels
 		Blank("dopperTool").AddComponent<tk2dButton>().enabled = false;
 
 		// The x-ray: the rope above the block, the lamp off, and the puzzle below the screen
-		// until the first pull brings it up; slot i of settledObjects takes piece i of setUpObjects.
+		// until the first pull brings it up; slot i of settledObjects takes piece i of setUpObjects,
+		// and the pieces lie in front of the slots (z -0.5), so a press on a dropped piece takes it.
 		Blank("lightRope", 1.8f, 3, 0.5f).AddComponent<Drag2d>();
 		Blank("block", 1.8f, 2);
 		Blank("lighBright").AddComponent<tk2dSprite>().color = new Color(1, 1, 1, 0);
@@ -105,6 +106,7 @@ public static class Levels
 		{
 			Hidden(Blank("slot" + (i + 1), -1.2f + 0.6f * (i % 5), -6.8f - 0.6f * (i / 5), 0.3f)).transform.parent = slots.transform;
 			GameObject piece = Blank("piece" + (i + 1), 0, i == 0 ? -11.5f : -16, 0.3f, i == 0 ? "1" : null);
+			piece.transform.position += new Vector3(0, 0, -0.5f);
 			piece.AddComponent<Drag2>();
 			piece.transform.parent = pieces.transform;
 		}

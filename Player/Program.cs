@@ -1,7 +1,8 @@
 // The start: a short host that does the engine's part. It loads level 0 of the build list
 // (Levels), runs frames and reads commands from standard input, one a line, until the input ends:
 //   wait SECONDS            run the game that long
-//   OBJECT MESSAGE [ARG]    a button press: the message to the active object, ARG a number or an object's name
+//   OBJECT MESSAGE [ARG]    a button press: the message to the active object (a hidden one is only reported),
+//                           ARG a number or an object's name
 //   tap X Y, drag X1 Y1 X2 Y2   a touch at screen pixels (origin bottom left)
 //   key NAME                a key held for one frame (Escape is the Android back key)
 using System;
@@ -51,6 +52,7 @@ public static class Program
 				return;
 		}
 		GameObject target = GameObject.Find(w[0]);
+		if (target == null) { Engine.Print(w[0] + " is not active: " + w[1] + " not sent"); return; }
 		string arg = string.Join(" ", w.Skip(2));
 		if (w.Length < 3) target.SendMessage(w[1]);
 		else if (int.TryParse(arg, out int i)) target.SendMessage(w[1], i);

@@ -176,13 +176,14 @@ public class ToolTests : Play
 		Assert.InRange(indicator.transform.position.y, .7f, .99f);
 		Assert.Equal(0f, Find("injectionPuzzle").transform.position.y);
 		Transform pieces = Find("setUpObjects").transform, slots = Find("settledObjects").transform, pPos = Find("pPos").transform;
-		// piece1 waits at pPos (0, -1.5), dropped off the slots at (1.2, -1.5)
-		Do("drag 240 250 360 250");
+		// piece1 waits at pPos (0, -1.5), dropped off the slots at (1.2, -1.5), then on slot7, not its own
+		Do("drag 240 250 360 250", "drag 360 250 180 660");
+		Assert.False(slots.GetChild(6).renderer.enabled);
 		for (int n = 0; n < 22; n++)
 		{
 			int i = Enumerable.Range(0, 22).Single(k => pieces.GetChild(k).tag == "1");
 			Transform piece = pieces.GetChild(i), slot = slots.GetChild(i);
-			Assert.Equal(n == 0 ? new Vector3(1.2f, -1.5f, 0) : pPos.position, piece.position);
+			Assert.Equal(n == 0 ? "180 660" : Px(pPos), Px(piece));
 			Assert.False(slot.renderer.enabled || injection.activeSelf);
 			Do("drag " + Px(piece) + " " + Px(slot), "wait 1.1");
 			Assert.True(slot.renderer.enabled);
