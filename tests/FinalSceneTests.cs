@@ -16,11 +16,7 @@ public class FinalSceneTests : Play
 		return Enumerable.Range(1, 6).Any(n => s.spriteId == s.Collection.GetSpriteIdByName(prefix + n));
 	}
 
-	static void TapItem(string name)
-	{
-		Vector3 p = Find(name).transform.position;
-		Do("tap " + (p.x * 100 + 240) + " " + (p.y * 100 + 400));
-	}
+	static void TapItem(string name) { Do("tap " + Px(Find(name).transform)); }
 
 	static FSCMainScript Toolbar { get { return Find("FinalScene").GetComponent<FSCMainScript>(); } }
 

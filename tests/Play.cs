@@ -20,6 +20,13 @@ public abstract class Play : IDisposable
 
 	protected static GameObject Find(string name) { return GameObject.Find(name); }
 
+	/// <summary>Where the object stands on the screen, in whole pixels, as a command takes it.</summary>
+	protected static string Px(Transform t)
+	{
+		Vector3 p = Camera.main.WorldToScreenPoint(t.position);
+		return Math.Round(p.x) + " " + Math.Round(p.y);
+	}
+
 	protected static bool Printed(string text) { return Engine.Output.Any(line => line.Contains(text)); }
 
 	protected static int Count(string text) { return Engine.Output.Count(line => line.Contains(text)); }

@@ -5,12 +5,6 @@ using Xunit;
 
 public class ToolTests : Play
 {
-	static string Px(Transform t)
-	{
-		Vector3 p = Camera.main.WorldToScreenPoint(t.position);
-		return Math.Round(p.x) + " " + Math.Round(p.y);
-	}
-
 	[Fact]
 	public void APressedToolShowsWithItsEffectFollowsThePointerAndGoesBackOnRelease()
 	{
