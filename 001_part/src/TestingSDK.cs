@@ -29,7 +29,7 @@ public class TestingSDK
 
 	public static void showProgressDialog()
 	{
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			HUDLeyer ();
 		}
@@ -37,7 +37,7 @@ public class TestingSDK
 	
 	public static void hideProgressDialog()
 	{
-		if (Application.platform != RuntimePlatform.OSXEditor) 
+		if (Application.platform == RuntimePlatform.IPhonePlayer) 
 		{
 			dismissHUD ();
 		}
@@ -45,7 +45,7 @@ public class TestingSDK
 
 	public static bool NetworkConnected()
 	{
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			return IsInternetConnected();
 		}
@@ -54,7 +54,7 @@ public class TestingSDK
 	
 	public static void showLeadBoltInter()
 	{
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			showInterstitialLeadbolt();
 		}
@@ -62,7 +62,7 @@ public class TestingSDK
 	
 	public static void showMessageDialog(string message)
 	{
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			showDialog (message);
 		}
@@ -70,7 +70,7 @@ public class TestingSDK
 	
 	public static void savePhotoToGallery()
 	{
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			savePhoto();
 		}
@@ -78,7 +78,7 @@ public class TestingSDK
 
 	public static void showAlert()
 	{
-		if (Application.platform != RuntimePlatform.OSXEditor)
+		if (Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			showAlertLeadbolt();
 		}
