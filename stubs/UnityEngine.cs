@@ -27,8 +27,9 @@ namespace UnityEngine
 		internal static string levelName = "";
 		internal static System.Random random = new System.Random(1);
 		internal static Vector3 pointer;
-		internal static bool held, pressedNow, releasedNow;
+		internal static bool held, pressedNow, releasedNow, keyDown;
 		internal static KeyCode? key;
+		static int keyFrames;
 		static GameObject pressed;
 
 		/// <summary>Starts the engine afresh: nothing loaded, time 0, prefs kept under dataPath.</summary>
@@ -37,7 +38,7 @@ namespace UnityEngine
 			foreach (GameObject go in objects.ToList()) go.Kill();
 			objects.Clear(); coroutines.Clear(); doomed.Clear(); Output.Clear(); Exceptions.Clear();
 			frame = 0; time = 0; pendingLevel = -1; levelName = ""; QuitRequested = false;
-			held = pressedNow = releasedNow = false; key = null; pressed = null; acceleration = Vector3.zero;
+			held = pressedNow = releasedNow = keyDown = false; key = null; keyFrames = 0; pressed = null; acceleration = Vector3.zero;
 			random = new System.Random(1);
 			BuildList = buildList;
 			Application.platform = RuntimePlatform.Android;
@@ -78,11 +79,11 @@ namespace UnityEngine
 			try { BuildList[i].Value(); } catch (Exception e) { Fail(e); }
 		}
 
-		// Input, as the host gives it: a press, a move while held, a release, a key held for one frame.
+		// Input, as the host gives it: a press, a move while held, a release, a key held for some frames.
 		public static void Press(float x, float y) { pointer = new Vector3(x, y, 0); held = true; pressedNow = true; }
 		public static void Move(float x, float y) { pointer = new Vector3(x, y, 0); }
 		public static void Release() { held = false; releasedNow = true; }
-		public static void HoldKey(KeyCode k) { key = k; }
+		public static void HoldKey(KeyCode k, int frames = 1) { key = k; keyFrames = frames; keyDown = true; }
 
 		public static void Run(float seconds)
 		{
@@ -125,8 +126,8 @@ namespace UnityEngine
 				pendingLevel = -1;
 				LoadLevel(level);
 			}
-			pressedNow = releasedNow = false;
-			key = null;
+			pressedNow = releasedNow = keyDown = false;
+			if (--keyFrames <= 0) key = null;
 			frame++;
 			time = frame * (double)FrameTime;
 		}
@@ -198,6 +199,12 @@ namespace UnityEngine
 		public override bool Equals(object o) { return ReferenceEquals(this, o); }
 
 		public override int GetHashCode() { return base.GetHashCode(); }
+
+		/// <summary>The first script of the type on an active object, or null.</summary>
+		public static Object FindObjectOfType(Type type)
+		{
+			return Engine.objects.Where(go => go.activeInHierarchy).SelectMany(go => go.components).FirstOrDefault(c => type.IsInstanceOfType(c));
+		}
 
 		/// <summary>Destroys at the end of the frame; a game object takes its children along.</summary>
 		public static void Destroy(Object obj)

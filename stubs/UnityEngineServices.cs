@@ -96,7 +96,7 @@ namespace UnityEngine
 
 		public static bool GetKey(KeyCode key) { return Engine.key == key; }
 
-		public static bool GetKeyDown(KeyCode key) { return Engine.key == key; }
+		public static bool GetKeyDown(KeyCode key) { return Engine.keyDown && Engine.key == key; }
 	}
 
 	public static class Screen

@@ -91,9 +91,10 @@ public class EffectTests : Play
 		lid.delay = 0.5f;
 		lid.targetObject = Find("RatingDialog");
 		lid.postActionName = "SendEmail";
+		Action<SlideEffect, float, float> slide = (s, angle, speed) => s.StartCoroutine((IEnumerator)typeof(SlideEffect)
+			.GetMethod("slideEffect", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(s, new object[] { angle, 1f, speed, "z" }));
 		SlideEffect door = Put<SlideEffect>("door");
-		door.StartCoroutine((IEnumerator)typeof(SlideEffect).GetMethod("slideEffect", BindingFlags.NonPublic | BindingFlags.Instance)
-			.Invoke(door, new object[] { 60f, 1f, 120f, "z" }));
+		slide(door, 60, 120);
 		Transform cloud = Put<CloudMovement>("cloud", -9, 3).transform;
 		Wait(0.4f);
 		Assert.Equal(Vector3.zero, wheel.transform.eulerAngles + lid.transform.eulerAngles + door.transform.eulerAngles);
@@ -113,6 +114,11 @@ public class EffectTests : Play
 		Assert.Equal(-9 + 21.78 * 3.3 / 30, cloud.position.x, 0.05);
 		Wait(27);
 		Assert.Equal(new Vector3(12.78f, 3, 0), cloud.position);
+		// a turn that outlasts its time: the slide goes only once rotateDone has come
+		slide(door.gameObject.AddComponent<SlideEffect>(), 120, 30);
+		Wait(2.6f);
+		Assert.True(SlideEffect.isSlideEffectDone);
+		Assert.Null(door.GetComponent<SlideEffect>());
 	}
 
 	[Fact]
@@ -145,7 +151,7 @@ public class EffectTests : Play
 	public void TiltAndDragMoveWithinTheirRanges()
 	{
 		Start(1);
-		Engine.acceleration = new Vector3(0.5f, 0.01f, 0);
+		Engine.acceleration = new Vector3(0.5f, 0.25f, 0);
 		AccelerometerInput[] a = { Put<AccelerometerInput>("in"), Put<AccelerometerInput>("right", 3), Put<AccelerometerInput>("left", -3) };
 		foreach (AccelerometerInput h in a)
 		{
@@ -158,9 +164,10 @@ public class EffectTests : Play
 		up.isVertical = true;
 		up.minY = -1;
 		up.maxY = 1;
+		up.speed = 5;
 		Wait(0.4f);
-		// 2.5 units a second inside, 0.5 back outside, 0.01 twice a frame up
-		Assert.Equal(new[] { new Vector3(1, 0, 0), new Vector3(2.8f, 0, 0), new Vector3(-2.8f, 0, 0), new Vector3(0, 0.4f, 0) },
+		// 2.5 units a second inside, 0.5 back outside, 1.25 up once a frame
+		Assert.Equal(new[] { new Vector3(1, 0, 0), new Vector3(2.8f, 0, 0), new Vector3(-2.8f, 0, 0), new Vector3(0, 0.5f, 0) },
 			a.Append(up).Select(o => o.transform.position));
 		Transform bar = Put<Scroller>("bar", 0, -1).transform;
 		Do("drag 240 300 340 450");

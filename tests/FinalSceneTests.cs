@@ -185,6 +185,7 @@ public class FinalSceneTests : Play
 	public void AddMaskPlacesAMaskOnlyInsideItsRectangle()
 	{
 		Start(5);
+		Assert.Same(Toolbar, FSCMainScript.Instance);
 		Toolbar.AddMask(0.5f, 0.5f);
 		Assert.Equal(new Vector3(0.5f, 0.5f, 0), Find("DepthMask(Clone)").transform.position);
 		Assert.True(Find("EatSound").audio.isPlaying);

@@ -122,6 +122,10 @@ public class MenuTests : Play
 		Start(1);
 		Do("key Escape");
 		Assert.True(Printed("Android: com.plum.androidlib.AdsClass.showAlert(exitGame, MainMenu, Are you sure you want to exit ?)"));
+		// held for five frames, the key asks once
+		Engine.HoldKey(KeyCode.Escape, 5);
+		Wait(0.1f);
+		Assert.Equal(2, Count("AdsClass.showAlert(exitGame"));
 		Assert.False(Engine.QuitRequested);
 		Find("MainMenu").SendMessage("exitGame", "");
 		Assert.True(Engine.QuitRequested);

@@ -186,4 +186,27 @@ public class ToolTests : Play
 		Assert.True(injection.activeSelf);
 		Assert.True(Printed("GSSdk: LogScreen Puzzle Game Scene"));
 	}
+
+	[Fact]
+	public void APuzzleOfFewerPiecesOffersOnlyItsOwnAndCompletes()
+	{
+		Start(4);
+		GameObject scene = Find("GamePlay1"), injection = scene.GetComponent<GamePlay1>().injectionObj;
+		Transform pieces = Find("setUpObjects").transform, slots = Find("settledObjects").transform;
+		UnityEngine.Object.Destroy(scene.GetComponent<JigSaw>());
+		for (int i = 3; i < 22; i++)
+		{
+			UnityEngine.Object.Destroy(pieces.GetChild(i).gameObject);
+			UnityEngine.Object.Destroy(slots.GetChild(i).gameObject);
+		}
+		Wait(.02f);
+		scene.AddComponent<JigSaw>().CompleteionCallBack = "jigSawCompleted";
+		Do("drag 420 700 420 580", "wait 2.5");
+		for (int n = 0; n < 3; n++)
+		{
+			int i = Enumerable.Range(0, 3).Single(k => pieces.GetChild(k).tag == "1");
+			Do("drag " + Px(pieces.GetChild(i)) + " " + Px(slots.GetChild(i)), "wait 1.1");
+		}
+		Assert.True(injection.activeSelf);
+	}
 }

@@ -43,13 +43,11 @@ public class AccelerometerInput : MonoBehaviour {
             if(gameObject.transform.position.y > minY)
             {
                 
-                // These moves do not use deltaTime, so the speed depends on frame rate. Inside the
-                // range both branches run, doubling the move.
-                transform.Translate(0, Input.acceleration.y, -Input.acceleration.z);
+                transform.Translate(0, (Input.acceleration.y* Time.deltaTime)*speed, (-Input.acceleration.z* Time.deltaTime)*speed);
             }
-            if(gameObject.transform.position.y < maxY)
+            else if(gameObject.transform.position.y < maxY)
             {
-                transform.Translate(0, Input.acceleration.y, -Input.acceleration.z);
+                transform.Translate(0, (Input.acceleration.y* Time.deltaTime)*speed, (-Input.acceleration.z* Time.deltaTime)*speed);
             }
             
         }

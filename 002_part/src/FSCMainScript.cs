@@ -38,7 +38,7 @@ public class FSCMainScript : MonoBehaviour
 		{
 			if (FSCMainScript.instance == null)
 			{
-				FSCMainScript.instance = new FSCMainScript();
+				FSCMainScript.instance = (FSCMainScript)UnityEngine.Object.FindObjectOfType(typeof(FSCMainScript));
 			}
 			return FSCMainScript.instance;
 		}
@@ -185,6 +185,7 @@ public class FSCMainScript : MonoBehaviour
 		tex.ReadPixels(new Rect(0f, 0f, (float)width, (float)height), 0, 0);
 		tex.Apply();
 		byte[] screenshot = tex.EncodeToPNG();
+		UnityEngine.Object.Destroy(tex);
 		WWWForm wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot, "InteractiveConsole.png");
 		wwwForm.AddField("message", "Ever wondered what happens at the Ear doctor’s? So why don’t you accompany the EAR SURGERY DOCTOR to the clinic to see how he helps patients hear better!\nhttps://play.google.com/store/apps/details?id=com.example.ear.surgery.doctor");

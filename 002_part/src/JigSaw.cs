@@ -48,7 +48,7 @@ public class JigSaw : MonoBehaviour {
                     postPieceAdjusting();
                 } else {
 
-                    if (gameObject && gameObject.Equals(string.Empty) != true) {
+                    if (gameObject && CompleteionCallBack.Equals(string.Empty) != true) {
                         gameObject.SendMessage(CompleteionCallBack);
                     }
                 }
@@ -65,11 +65,11 @@ public class JigSaw : MonoBehaviour {
     }
 
     /// <summary>
-    /// Picks random indices until it finds an unused piece; this assumes 22 pieces, and with none
-    /// unused it would recurse without end.
+    /// Picks random indices until it finds an unused piece; with none unused it would recurse
+    /// without end.
     /// </summary>
     void postPieceAdjusting() {
-        int randomObj = Random.Range(0, 22);
+        int randomObj = Random.Range(0, setUpObjects.Count);
         Debug.Log("random piece is " + randomObj);
         GameObject it = (GameObject)setUpObjects[randomObj];
         if (it.tag != "1" && it.tag != "2") {

@@ -90,7 +90,7 @@ public class MainMenu : MonoBehaviour {
 
 		if (Application.platform == RuntimePlatform.Android) 
 		{
-			if (Input.GetKey(KeyCode.Escape)) 
+			if (Input.GetKeyDown(KeyCode.Escape)) 
 			{
 
 				Debug.Log("hiiiii");

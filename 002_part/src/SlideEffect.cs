@@ -14,8 +14,8 @@ public class SlideEffect : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The rotation starts after a fixed 0.5 s. The component then removes itself, so each attached
-	/// SlideEffect runs a slide at most once.
+	/// The rotation starts after a fixed 0.5 s. Once the time has passed and the rotation is done,
+	/// the component removes itself, so each attached SlideEffect runs a slide at most once.
 	/// </summary>
 	private IEnumerator slideEffect(float angle, float time, float speed, string axis)
 	{
@@ -35,6 +35,10 @@ public class SlideEffect : MonoBehaviour
 			base.gameObject
 		}));
 		yield return new WaitForSeconds(time);
+		while (!SlideEffect.isSlideEffectDone)
+		{
+			yield return null;
+		}
 		UnityEngine.Object.Destroy(base.gameObject.GetComponent<SlideEffect>());
 		yield break;
 	}
