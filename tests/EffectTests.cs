@@ -166,7 +166,7 @@ public class EffectTests : Play
 		up.maxY = 1;
 		up.speed = 5;
 		Wait(0.4f);
-		// 2.5 units a second inside, 0.5 back outside, 1.25 up once a frame
+		// 2.5 units a second inside, 0.5 back outside, 1.25 a second up
 		Assert.Equal(new[] { new Vector3(1, 0, 0), new Vector3(2.8f, 0, 0), new Vector3(-2.8f, 0, 0), new Vector3(0, 0.5f, 0) },
 			a.Append(up).Select(o => o.transform.position));
 		Transform bar = Put<Scroller>("bar", 0, -1).transform;
