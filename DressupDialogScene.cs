@@ -147,7 +147,7 @@ public class DressupDialogScene : MonoBehaviour
 		}
 	}
 
-	private void disAbleBtns()
+	private void DisableButtons()
 	{
 		GameManager.Instance.buttonsBandage.SetActive(false);
 	}
@@ -165,7 +165,7 @@ public class DressupDialogScene : MonoBehaviour
 		if (GameManager.Instance.isStickerDialogClicked)
 		{
 			GameManager.Instance.isStickerDialogClicked = false;
-			this.disAbleBtns();
+			this.DisableButtons();
 			DressupDialogScene.itemPosition(GameObject.Find(GameManager.Instance.s_DialogObjectName));
 			this.loadDialog();
 		}
@@ -230,8 +230,8 @@ public class DressupDialogScene : MonoBehaviour
 		this.crossSprite.spriteId = 25;
 		this.bgSprite.SetSprite(this.bgSprite.Collection.GetSpriteIdByName("dlg_box"));
 		this.crossSprite.SetSprite(this.crossSprite.Collection.GetSpriteIdByName("cross"));
-		Dialogbtn dialogbtn = (Dialogbtn)this.dialogCrossGO.AddComponent("Dialogbtn");
-		dialogbtn.TouchDown_Click_Event += new Action(this.crossButtonClicked);
+		Dialogbtn crossButton = (Dialogbtn)this.dialogCrossGO.AddComponent("Dialogbtn");
+		crossButton.TouchDown_Click_Event += new Action(this.crossButtonClicked);
 		// Layering is background at sortOrder-2, cross at sortOrder-1, items at sortOrder and lock
 		// badges at 51. sortOrder must stay below 51 or the badges sink under the items.
 		this.bgSprite.SortingOrder = this.sortOrder - 2;
@@ -295,104 +295,104 @@ public class DressupDialogScene : MonoBehaviour
 		// Slots count from 1, so object names, sprite ids and lock keys all use the same number.
 		for (int i = 1; i <= this.rows * this.cols; i++)
 		{
-			GameObject gameObject = new GameObject(this.gameObjName + i);
-			gameObject.transform.parent = base.gameObject.transform;
-			tk2dSprite tk2dSprite = gameObject.AddComponent<tk2dSprite>();
-			Dialogbtn dialogbtn2 = (Dialogbtn)gameObject.AddComponent("Dialogbtn");
-			dialogbtn2.nameOfParent = i;
-			dialogbtn2.TouchDown_Click_Event_with_int_params += new Action<int>(this.clickOnItem);
-			tk2dSprite.Collection = this.collection;
-			tk2dSprite.spriteId = i;
-			tk2dSprite.scale = new Vector2(0.25f, 0.25f);
+			GameObject item = new GameObject(this.gameObjName + i);
+			item.transform.parent = base.gameObject.transform;
+			tk2dSprite itemSprite = item.AddComponent<tk2dSprite>();
+			Dialogbtn itemButton = (Dialogbtn)item.AddComponent("Dialogbtn");
+			itemButton.nameOfParent = i;
+			itemButton.TouchDown_Click_Event_with_int_params += new Action<int>(this.clickOnItem);
+			itemSprite.Collection = this.collection;
+			itemSprite.spriteId = i;
+			itemSprite.scale = new Vector2(0.25f, 0.25f);
 			if (GameManager.Instance.s_DialogObjectName.Equals("stick"))
 			{
-				tk2dSprite.scale = new Vector2(0.5f, 0.5f);
+				itemSprite.scale = new Vector2(0.5f, 0.5f);
 			}
 			if (GameManager.Instance.s_DialogObjectName.Equals("naclaces"))
 			{
-				tk2dSprite.scale = new Vector2(1f, 1f);
+				itemSprite.scale = new Vector2(1f, 1f);
 			}
 			if (GameManager.Instance.s_DialogObjectName.Equals("tiara"))
 			{
-				tk2dSprite.scale = new Vector2(0.5f, 0.5f);
+				itemSprite.scale = new Vector2(0.5f, 0.5f);
 			}
 			if (GameManager.Instance.s_DialogObjectName.Equals("wings"))
 			{
-				tk2dSprite.scale = new Vector2(0.2f, 0.2f);
+				itemSprite.scale = new Vector2(0.2f, 0.2f);
 			}
 			// Grid thumbnails are looked up as gameObjName + i, for example "Tiara (" + 2 gives
 			// "Tiara (2". That is a different name from the "Tiara (2)" sprite applied in
 			// addSelectedItem.
-			tk2dSprite.SetSprite(tk2dSprite.Collection.GetSpriteIdByName(this.gameObjName + i));
+			itemSprite.SetSprite(itemSprite.Collection.GetSpriteIdByName(this.gameObjName + i));
 			if (GameManager.Instance.s_DialogObjectName.Equals("toppings"))
 			{
-				tk2dSprite.SetSprite(tk2dSprite.Collection.GetSpriteIdByName(this.gameObjName + i));
+				itemSprite.SetSprite(itemSprite.Collection.GetSpriteIdByName(this.gameObjName + i));
 			}
-			tk2dSprite.SortingOrder = this.sortOrder;
-			this.ItemList.Add(tk2dSprite);
+			itemSprite.SortingOrder = this.sortOrder;
+			this.ItemList.Add(itemSprite);
 			// The badge is placed while its item still sits at the world origin. It therefore
 			// stays centred on the item and moves with it when the grid is laid out below.
 			if (GameManager.Instance.s_DialogObjectName.Equals("clothes") && PlayerPrefsX.GetBool("CHECK_CLOTH_" + i + "_LOCKED", false))
 			{
-				GameObject gameObject2 = new GameObject("lock");
-				gameObject2.transform.parent = gameObject.transform;
-				tk2dSprite tk2dSprite2 = gameObject2.AddComponent<tk2dSprite>();
-				tk2dSprite2.Collection = this.collection;
-				tk2dSprite2.SetSprite(tk2dSprite2.Collection.GetSpriteIdByName("lock"));
-				tk2dSprite2.transform.position = new Vector3(0f, 0f, 0f);
-				tk2dSprite2.transform.localScale = new Vector3(1f, 1f, 0f);
-				tk2dSprite2.SortingOrder = 51;
+				GameObject lockObject = new GameObject("lock");
+				lockObject.transform.parent = item.transform;
+				tk2dSprite lockSprite = lockObject.AddComponent<tk2dSprite>();
+				lockSprite.Collection = this.collection;
+				lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+				lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+				lockSprite.transform.localScale = new Vector3(1f, 1f, 0f);
+				lockSprite.SortingOrder = 51;
 			}
 			if (GameManager.Instance.s_DialogObjectName.Equals("stick") && PlayerPrefsX.GetBool("CHECK_STICK_" + i + "_LOCKED", false))
 			{
-				GameObject gameObject3 = new GameObject("lock");
-				gameObject3.transform.parent = gameObject.transform;
-				tk2dSprite tk2dSprite3 = gameObject3.AddComponent<tk2dSprite>();
-				tk2dSprite3.Collection = this.collection;
-				tk2dSprite3.SetSprite(tk2dSprite3.Collection.GetSpriteIdByName("lock"));
-				tk2dSprite3.transform.position = new Vector3(0f, 0f, 0f);
-				tk2dSprite3.transform.localScale = new Vector3(1f, 1f, 0f);
-				tk2dSprite3.SortingOrder = 51;
+				GameObject lockObject = new GameObject("lock");
+				lockObject.transform.parent = item.transform;
+				tk2dSprite lockSprite = lockObject.AddComponent<tk2dSprite>();
+				lockSprite.Collection = this.collection;
+				lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+				lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+				lockSprite.transform.localScale = new Vector3(1f, 1f, 0f);
+				lockSprite.SortingOrder = 51;
 			}
 			if (GameManager.Instance.s_DialogObjectName.Equals("naclaces") && PlayerPrefsX.GetBool("CHECK_NACLACES_" + i + "_LOCKED", false))
 			{
-				GameObject gameObject4 = new GameObject("lock");
-				gameObject4.transform.parent = gameObject.transform;
-				tk2dSprite tk2dSprite4 = gameObject4.AddComponent<tk2dSprite>();
-				tk2dSprite4.Collection = this.collection;
-				tk2dSprite4.SetSprite(tk2dSprite4.Collection.GetSpriteIdByName("lock"));
-				tk2dSprite4.transform.position = new Vector3(0f, 0f, 0f);
-				tk2dSprite4.transform.localScale = new Vector3(1f, 1f, 0f);
-				tk2dSprite4.SortingOrder = 51;
+				GameObject lockObject = new GameObject("lock");
+				lockObject.transform.parent = item.transform;
+				tk2dSprite lockSprite = lockObject.AddComponent<tk2dSprite>();
+				lockSprite.Collection = this.collection;
+				lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+				lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+				lockSprite.transform.localScale = new Vector3(1f, 1f, 0f);
+				lockSprite.SortingOrder = 51;
 			}
 			if (GameManager.Instance.s_DialogObjectName.Equals("wings") && PlayerPrefsX.GetBool("CHECK_WINGS_" + i + "_LOCKED", false))
 			{
-				GameObject gameObject5 = new GameObject("lock");
-				gameObject5.transform.parent = gameObject.transform;
-				tk2dSprite tk2dSprite5 = gameObject5.AddComponent<tk2dSprite>();
-				tk2dSprite5.Collection = this.collection;
-				tk2dSprite5.SetSprite(tk2dSprite5.Collection.GetSpriteIdByName("lock"));
-				tk2dSprite5.transform.position = new Vector3(0f, 0f, 0f);
-				tk2dSprite5.transform.localScale = new Vector3(1f, 1f, 0f);
-				tk2dSprite5.SortingOrder = 51;
+				GameObject lockObject = new GameObject("lock");
+				lockObject.transform.parent = item.transform;
+				tk2dSprite lockSprite = lockObject.AddComponent<tk2dSprite>();
+				lockSprite.Collection = this.collection;
+				lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+				lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+				lockSprite.transform.localScale = new Vector3(1f, 1f, 0f);
+				lockSprite.SortingOrder = 51;
 			}
 			if (GameManager.Instance.s_DialogObjectName.Equals("tiara") && PlayerPrefsX.GetBool("CHECK_TIARA_" + i + "_LOCKED", false))
 			{
-				GameObject gameObject6 = new GameObject("lock");
-				gameObject6.transform.parent = gameObject.transform;
-				tk2dSprite tk2dSprite6 = gameObject6.AddComponent<tk2dSprite>();
-				tk2dSprite6.Collection = this.collection;
-				tk2dSprite6.SetSprite(tk2dSprite6.Collection.GetSpriteIdByName("lock"));
-				tk2dSprite6.transform.position = new Vector3(0f, 0f, 0f);
-				tk2dSprite6.transform.localScale = new Vector3(1f, 1f, 0f);
-				tk2dSprite6.SortingOrder = 51;
+				GameObject lockObject = new GameObject("lock");
+				lockObject.transform.parent = item.transform;
+				tk2dSprite lockSprite = lockObject.AddComponent<tk2dSprite>();
+				lockSprite.Collection = this.collection;
+				lockSprite.SetSprite(lockSprite.Collection.GetSpriteIdByName("lock"));
+				lockSprite.transform.position = new Vector3(0f, 0f, 0f);
+				lockSprite.transform.localScale = new Vector3(1f, 1f, 0f);
+				lockSprite.SortingOrder = 51;
 			}
 			this.numberofElements++;
 		}
 		// Cell size comes from the first item only, so every column and row uses the same pitch.
 		// For example, a width of 0.6 with horPad 1 puts the columns at startX and startX + 1.6.
-		float x = ((tk2dSprite)this.ItemList[0]).GetBounds().size.x;
-		float y = ((tk2dSprite)this.ItemList[0]).GetBounds().size.y;
+		float itemWidth = ((tk2dSprite)this.ItemList[0]).GetBounds().size.x;
+		float itemHeight = ((tk2dSprite)this.ItemList[0]).GetBounds().size.y;
 		for (int j = 0; j < this.rows; j++)
 		{
 			this.xIncrement = this.startX;
@@ -402,7 +402,7 @@ public class DressupDialogScene : MonoBehaviour
 				if (j * this.cols + k < this.numberofElements)
 				{
 					((tk2dSprite)this.ItemList[j * this.cols + k]).transform.position = new Vector3(this.xIncrement, this.startY);
-					this.xIncrement += x + this.horPad;
+					this.xIncrement += itemWidth + this.horPad;
 				}
 				else
 				{
@@ -416,7 +416,7 @@ public class DressupDialogScene : MonoBehaviour
 			}
 			// startY is changed in place. The category block above resets it on each call, which
 			// is what puts the next dialog back at the top.
-			this.startY -= y + this.verPad;
+			this.startY -= itemHeight + this.verPad;
 		}
 		base.gameObject.transform.Translate(new Vector3(0f, 0f, 0f));
 	}
