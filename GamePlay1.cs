@@ -31,11 +31,11 @@ public class GamePlay1 : MonoBehaviour {
         // Exactly five bandages and five hairs are expected in the scene; Update indexes 0 to 4,
         // so a missing object yields null and throws there.
         for (int i = 1; i <= 5; i++) {
-            GameObject item = GameObject.Find("bandage" + i);
-            bandage.Add(item);
+            GameObject bandageObj = GameObject.Find("bandage" + i);
+            bandage.Add(bandageObj);
 
-            GameObject it1 = GameObject.Find("hair" + i);
-            hairs.Add(it1);
+            GameObject hairObj = GameObject.Find("hair" + i);
+            hairs.Add(hairObj);
         }
 
         GameObject.Find("stars").renderer.sortingOrder = 22;
@@ -51,18 +51,18 @@ public class GamePlay1 : MonoBehaviour {
 
     // Update is called once per frame
     void Update() {
-        for (int i = 0; i < 5; i++) {
-            GameObject it = (GameObject)bandage[i];
+        for (int i = 0; i < bandage.Count; i++) {
+            GameObject bandageObj = (GameObject)bandage[i];
             if (scissorObj.activeSelf) {
                 // Tag "1" marks a bandage still in place; switching it to "2" makes each one count
                 // once even while the scissor keeps overlapping it.
-                if (scissorObj.collider.bounds.Intersects(it.collider.bounds) && it.tag == "1") {
-                    it.tag = "2";
-                    iTween.RotateTo(it, iTween.Hash("z", 900f, "speed", 60.5f, "easeType", iTween.EaseType.linear));
-                    iTween.MoveTo(it, iTween.Hash("y", -18f, "time", 2.5f, "easeType", iTween.EaseType.linear));
-                    GameObject.Find("stars").transform.position = it.transform.position;
+                if (scissorObj.collider.bounds.Intersects(bandageObj.collider.bounds) && bandageObj.tag == "1") {
+                    bandageObj.tag = "2";
+                    iTween.RotateTo(bandageObj, iTween.Hash("z", 900f, "speed", 60.5f, "easeType", iTween.EaseType.linear));
+                    iTween.MoveTo(bandageObj, iTween.Hash("y", -18f, "time", 2.5f, "easeType", iTween.EaseType.linear));
+                    GameObject.Find("stars").transform.position = bandageObj.transform.position;
                     GameObject.Find("stars").particleSystem.Play();
-                    sparkleSOund();
+                    sparkleSound();
 
                     ObjCounter++;
 
@@ -79,22 +79,22 @@ public class GamePlay1 : MonoBehaviour {
             }
         }
 
-        for (int i = 0; i < 5; i++) {
-            GameObject it = (GameObject)hairs[i];
+        for (int i = 0; i < hairs.Count; i++) {
+            GameObject hairObj = (GameObject)hairs[i];
             if (tweezerObject.activeSelf) {
                 // Same once-only tag guard as the bandages; shares ObjCounter, which is valid only
                 // because the injection step reset it to 0.
-                if (tweezerObject.collider.bounds.Intersects(it.collider.bounds) && it.tag == "1") {
-                    it.tag = "2";
-                    iTween.RotateTo(it, iTween.Hash("z", 900f, "speed", 60.5f, "easeType", iTween.EaseType.linear));
-                    iTween.MoveTo(it, iTween.Hash("y", -18f, "time", 2.5f, "easeType", iTween.EaseType.linear));
+                if (tweezerObject.collider.bounds.Intersects(hairObj.collider.bounds) && hairObj.tag == "1") {
+                    hairObj.tag = "2";
+                    iTween.RotateTo(hairObj, iTween.Hash("z", 900f, "speed", 60.5f, "easeType", iTween.EaseType.linear));
+                    iTween.MoveTo(hairObj, iTween.Hash("y", -18f, "time", 2.5f, "easeType", iTween.EaseType.linear));
                     tweezerObject.GetComponent<tk2dSpriteAnimator>().Play();
                     ObjCounter++;
                     if (!GameObject.Find("TRASH THROW").audio.isPlaying) {
                         GameObject.Find("TRASH THROW").audio.Play();
                     }
-                    sparkleSOund();
-                    GameObject.Find("stars").transform.position = it.transform.position;
+                    sparkleSound();
+                    GameObject.Find("stars").transform.position = hairObj.transform.position;
                     GameObject.Find("stars").particleSystem.Play();
                     // After all five hairs the tool trays swap: the finished row drops to -5.91
                     // and the next row rises to -3.73.
@@ -126,7 +126,7 @@ public class GamePlay1 : MonoBehaviour {
                 laserCameraObj.SetActive(false);
                 GameObject.Find("stars").transform.position = GameObject.Find("germ1").transform.position;
                 GameObject.Find("stars").particleSystem.Play();
-                sparkleSOund();
+                sparkleSound();
                 cam2.SetActive(true);
                 nextBtn.SetActive(false);
 
@@ -155,7 +155,7 @@ public class GamePlay1 : MonoBehaviour {
         scissorObj.SetActive(true);
         GameObject.Find("stars").transform.position = GameObject.Find("ear").transform.position;
         GameObject.Find("stars").particleSystem.Play();
-        sparkleSOund();
+        sparkleSound();
     }
 
     void postSuctionDone() {
@@ -193,7 +193,7 @@ public class GamePlay1 : MonoBehaviour {
         ObjCounter++;
         GameObject.Find("stars").transform.position = obj.transform.position;
         GameObject.Find("stars").particleSystem.Play();
-        sparkleSOund();
+        sparkleSound();
         iTween.ScaleTo(obj, iTween.Hash("x", 0f, "y", 0f, "time", .5f, "easeType", iTween.EaseType.linear));
 
         // Assumes ObjCounter was 0 when germ tapping began; any leftover count shifts the point
@@ -286,7 +286,7 @@ public class GamePlay1 : MonoBehaviour {
         Application.LoadLevel(5);
     }
 
-    void sparkleSOund() {
+    void sparkleSound() {
         // Integer range 1 to 4, so SPARKLE1 through SPARKLE4 must exist.
         GameObject.Find("SPARKLE" + Random.Range(1, 5)).audio.Play();
     }

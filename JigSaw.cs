@@ -19,29 +19,29 @@ public class JigSaw : MonoBehaviour {
         //add all the settledObjects in the array list
         for (int i = 0; i < GameObject.Find("settledObjects").transform.childCount; i++) {   
 
-            GameObject item = GameObject.Find("setUpObjects").transform.GetChild(i).transform.gameObject;
-            setUpObjects.Add(item);
+            GameObject piece = GameObject.Find("setUpObjects").transform.GetChild(i).transform.gameObject;
+            setUpObjects.Add(piece);
 
 
-            GameObject it1 = GameObject.Find("settledObjects").transform.GetChild(i).transform.gameObject;
-            settledObjects.Add(it1);
+            GameObject slot = GameObject.Find("settledObjects").transform.GetChild(i).transform.gameObject;
+            settledObjects.Add(slot);
         }
     }
     // Update is called once per frame
     void Update () {
         for (int i = 0; i < setUpObjects.Count; i++) {
-            GameObject childObject = (GameObject)setUpObjects[i];
-            GameObject it = (GameObject)settledObjects[i];
+            GameObject piece = (GameObject)setUpObjects[i];
+            GameObject slot = (GameObject)settledObjects[i];
             // Tag "1" marks the one piece currently offered; it becomes "2" when placed so it is
             // counted only once.
-            if (childObject.collider.bounds.Intersects(it.collider.bounds ) && childObject.tag.Equals ("1")) {
-                childObject.tag = "2";
-                StartCoroutine(starsAnim(it));
+            if (piece.collider.bounds.Intersects(slot.collider.bounds ) && piece.tag.Equals ("1")) {
+                piece.tag = "2";
+                StartCoroutine(starsAnim(slot));
                 objCounter++;
-                childObject.renderer.enabled = false;
-                it.renderer.enabled = true;
-                iTween.PunchScale(it, iTween.Hash("x", .2f, "y", .2f, "time", 1f));
-                childObject.SetActive(false);
+                piece.renderer.enabled = false;
+                slot.renderer.enabled = true;
+                iTween.PunchScale(slot, iTween.Hash("x", .2f, "y", .2f, "time", 1f));
+                piece.SetActive(false);
                 // Another piece is offered until every piece is placed; then the completion
                 // message named in the inspector is sent to this object.
                 if (objCounter != setUpObjects.Count) {
@@ -69,14 +69,14 @@ public class JigSaw : MonoBehaviour {
     /// without end.
     /// </summary>
     void postPieceAdjusting() {
-        int randomObj = Random.Range(0, setUpObjects.Count);
-        Debug.Log("random piece is " + randomObj);
-        GameObject it = (GameObject)setUpObjects[randomObj];
-        if (it.tag != "1" && it.tag != "2") {
-            it.tag = "1";
+        int randomIndex = Random.Range(0, setUpObjects.Count);
+        Debug.Log("random piece is " + randomIndex);
+        GameObject piece = (GameObject)setUpObjects[randomIndex];
+        if (piece.tag != "1" && piece.tag != "2") {
+            piece.tag = "1";
             GameObject.Find("thinkSound").audio.PlayDelayed(.5f);
-            iTween.MoveTo(it, iTween.Hash("x", GameObject.Find("pPos").transform.position.x, "y", GameObject.Find("pPos").transform.position.y, "time", 1f, "easeType", iTween.EaseType.easeInOutBack));
-            iTween.RotateTo(it, iTween.Hash("z", 900, "speed", 220, "easeType", iTween.EaseType.linear));
+            iTween.MoveTo(piece, iTween.Hash("x", GameObject.Find("pPos").transform.position.x, "y", GameObject.Find("pPos").transform.position.y, "time", 1f, "easeType", iTween.EaseType.easeInOutBack));
+            iTween.RotateTo(piece, iTween.Hash("z", 900, "speed", 220, "easeType", iTween.EaseType.linear));
         } else {
             postPieceAdjusting();
         }

@@ -33,8 +33,8 @@ public class ScaleDecIncNew : MonoBehaviour {
 		for(int i=1;i<=numberOfObjects;i++)
 		{
 			
-			GameObject toolObjectIns = (GameObject)GameObject.Find(ObjectsNameInitial+i);
-			objectsArray.Add(toolObjectIns);
+			GameObject childObject = GameObject.Find(ObjectsNameInitial+i);
+			objectsArray.Add(childObject);
 		}
 		if(completionParticles)
 		{
