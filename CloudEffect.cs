@@ -13,7 +13,7 @@ public class CloudEffect : MonoBehaviour {
 	public float initialy =-1.844444f;
 	public float time = 2.5f;
 	bool twist;
-	float newPOsx,newPOsy;
+	float newPosX,newPosY;
 	// Use this for initialization
 	void Start () 
 	{
@@ -28,24 +28,24 @@ public class CloudEffect : MonoBehaviour {
 		IEnumerator reposition()
 		{
 				yield return new WaitForSeconds (time);
-				// Each call swaps the start and end points, saving the old end in newPOsx and
-				// newPOsy.
+				// Each call swaps the start and end points, saving the old end in newPosX and
+				// newPosY.
 				if(!twist)
 				{
 				twist = true;
-						newPOsx = finalx;
-						newPOsy = finaly;
+						newPosX = finalx;
+						newPosY = finaly;
 						finalx = initialx;
 						finaly = initialy;
-						gameObject.transform.position = new Vector2(newPOsx,newPOsy);
+						gameObject.transform.position = new Vector2(newPosX,newPosY);
 						gameObject.GetComponent<tk2dSprite>().FlipX = !gameObject.GetComponent<tk2dSprite>().FlipX;
 
 				}else{
 					twist = false;
 						initialx = finalx;
 						initialy = finaly;
-						finalx = newPOsx;
-						finaly = newPOsy;
+						finalx = newPosX;
+						finaly = newPosY;
 						gameObject.GetComponent<tk2dSprite>().FlipX = !gameObject.GetComponent<tk2dSprite>().FlipX;
 						gameObject.transform.position = new Vector2(initialx,initialy);
 

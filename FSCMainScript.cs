@@ -117,7 +117,7 @@ public class FSCMainScript : MonoBehaviour
 		Debug.Log("hello");
 		GameManager.Instance.loadAndroidNative();
 		GameManager.Instance.obj.Call("isNetworkOnline", new object[0]);
-		FlurryAgent.Instance.logEvent("facebook");
+		FlurryAgent.Instance.logEvent(AppConstants.FLURRY_FACEBOOK);
 	}
 
 	/// <summary>
@@ -130,7 +130,7 @@ public class FSCMainScript : MonoBehaviour
 			Debug.Log("hello");
 			this.CaptureScreen();
 		}
-		FlurryAgent.Instance.logEvent("Capture");
+		FlurryAgent.Instance.logEvent(AppConstants.FLURRY_CAPTURE);
 	}
 
 	private void CallFBInit()
@@ -182,7 +182,7 @@ public class FSCMainScript : MonoBehaviour
 		int width = Screen.width;
 		int height = Screen.height;
 		Texture2D tex = new Texture2D(width, height, TextureFormat.RGB24, false);
-		tex.ReadPixels(new Rect(0f, 0f, (float)width, (float)height), 0, 0);
+		tex.ReadPixels(new Rect(0f, 0f, width, height), 0, 0);
 		tex.Apply();
 		byte[] screenshot = tex.EncodeToPNG();
 		UnityEngine.Object.Destroy(tex);

@@ -36,9 +36,9 @@ public class MainMenu : MonoBehaviour {
 
 	
 		// Visit counter; incremented on every menu load.
-		var ratingCount = PlayerPrefs.GetInt("rating_dialog", 0);
+		var ratingCount = PlayerPrefs.GetInt(AppConstants.RATING_DIALOG, 0);
 		ratingCount++;
-		PlayerPrefs.SetInt("rating_dialog", ratingCount);
+		PlayerPrefs.SetInt(AppConstants.RATING_DIALOG, ratingCount);
 						StartCoroutine (ShowRateUsDialog ());
 		
 
@@ -46,7 +46,7 @@ public class MainMenu : MonoBehaviour {
 		// The default true means a player with no saved value still sees ads.
 		if(PlayerPrefsX.GetBool("removeads",true))
 		{
-			StartCoroutine (adds());
+			StartCoroutine (showAds());
 		}
 		
 
@@ -55,7 +55,7 @@ public class MainMenu : MonoBehaviour {
 
 	
 	}
-		IEnumerator adds()
+		IEnumerator showAds()
 		{
 			GSSdk.Instance.ShowBanner();
 			// The banner shows first, and the sequence is shown five seconds later.

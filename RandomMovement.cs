@@ -13,7 +13,7 @@ public class RandomMovement : MonoBehaviour
 
 	/// <summary>
 	/// Each leg takes a fixed 5 s to a random point inside the min..max rectangle, so longer legs
-	/// move faster. onComplete chains changePositon, so the object keeps wandering indefinitely.
+	/// move faster. onComplete chains changePosition, so the object keeps wandering indefinitely.
 	/// </summary>
 	private void Start()
 	{
@@ -26,7 +26,7 @@ public class RandomMovement : MonoBehaviour
 			"time",
 			5f,
 			"onComplete",
-			"changePositon",
+			"changePosition",
 			"onCompleteTarget",
 			base.gameObject,
 			"easeType",
@@ -38,7 +38,7 @@ public class RandomMovement : MonoBehaviour
 	{
 	}
 
-	private void changePositon()
+	private void changePosition()
 	{
 		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
 		{
@@ -49,7 +49,7 @@ public class RandomMovement : MonoBehaviour
 			"time",
 			5f,
 			"onComplete",
-			"changePositon",
+			"changePosition",
 			"onCompleteTarget",
 			base.gameObject,
 			"easeType",

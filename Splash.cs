@@ -12,9 +12,9 @@ public class Splash : MonoBehaviour {
 			StartCoroutine(postToMain());
 
 			// This also adds to the counter that MainMenu increments.
-			var ratingCount = PlayerPrefs.GetInt("rating_dialog", 0);
+			var ratingCount = PlayerPrefs.GetInt(AppConstants.RATING_DIALOG, 0);
 			ratingCount++;
-			PlayerPrefs.SetInt("rating_dialog", ratingCount);
+			PlayerPrefs.SetInt(AppConstants.RATING_DIALOG, ratingCount);
 				if(!PlayerPrefsX.GetBool("removeads",true))
 				{
 				GSSdk.Instance.HideBanner ();
@@ -34,7 +34,7 @@ public class Splash : MonoBehaviour {
 		{
 				yield return new WaitForSeconds(2);
 				iTween.MoveTo(GameObject.Find("tk2dCamera"),iTween.Hash("x",1.35f,"time",3.5f,"easeType",iTween.EaseType.linear));
-				StartCoroutine(CAMERZOOMING());
+				StartCoroutine(cameraZooming());
 		}
 
 		IEnumerator postToMain()
@@ -59,20 +59,17 @@ public class Splash : MonoBehaviour {
 		public static void changeSpriteColor(tk2dSprite sprite,float rValue,float gValue,float bValue){
 		// Channels are given from 0 to 255 and scaled to 0 to 1; for example, 255, 128, 0 becomes
 		// 1, about 0.5, 0.
-		float rvalue = rValue / 255;
-		float gvalue = gValue / 255;
-		float bvalue = bValue / 255;
-		sprite.color = new Color (rvalue, gvalue, bvalue);
+		sprite.color = new Color (rValue / 255, gValue / 255, bValue / 255);
 		}
 	
-		IEnumerator CAMERZOOMING(){
+		IEnumerator cameraZooming(){
 		// Adds 0.005 every 0.01 s until the zoom reaches 1.9; starting from 1 that takes about 180
 		// steps.
 		yield return new WaitForSeconds(0.01f);
 		GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().ZoomFactor+=0.005f;
 		if(	GameObject.Find("tk2dCamera").GetComponent<tk2dCamera>().ZoomFactor <1.9f)
 		{
-			StartCoroutine(CAMERZOOMING());
+			StartCoroutine(cameraZooming());
 		}
 		}
 }
