@@ -47,17 +47,17 @@ public class SSTouchScript : MonoBehaviour {
 
     public void BuySecondLevel() {
         StoreInventory.BuyItem(((VirtualItem)SoomlaTest.goods[1]).ItemId);
-        FlurryAgent.Instance.logEvent("Second Shop Scene");
+        FlurryAgent.Instance.logEvent(AppConstants.FLURRY_UNLOCK_SECOND);
     }
 
     public void BuyForthLevel() {
         StoreInventory.BuyItem(((VirtualItem)SoomlaTest.goods[2]).ItemId);
-        FlurryAgent.Instance.logEvent("Forth Shop Scene");
+        FlurryAgent.Instance.logEvent(AppConstants.FLURRY_UNLOCK_FORTH);
     }
 
     public void onRemoveAds() {
         StoreInventory.BuyItem(((VirtualItem)SoomlaTest.goods[0]).ItemId);
-        FlurryAgent.Instance.logEvent("removeAds");
+        FlurryAgent.Instance.logEvent(AppConstants.FLURRY_REMOVEADS);
     }
 
     public void onBackButton() {
