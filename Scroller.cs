@@ -34,13 +34,13 @@ public class Scroller : MonoBehaviour
 	private void OnMouseDrag()
 	{
 		Vector3 position = new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z);
-		Vector3 vector = Camera.main.ScreenToWorldPoint(position) + this.offset;
+		Vector3 curScreenPoint = Camera.main.ScreenToWorldPoint(position) + this.offset;
 		// Only x follows the drag. A move outside this range is ignored, not clamped, so the
 		// object stays at its last accepted x. Move events still fire.
-		if (vector.x >= -9.922592 && vector.x <= 5.871284)
+		if (curScreenPoint.x >= -9.922592 && curScreenPoint.x <= 5.871284)
 		{
 			Debug.Log("movig");
-			base.transform.position = new Vector2(vector.x, base.transform.position.y);
+			base.transform.position = new Vector2(curScreenPoint.x, base.transform.position.y);
 		}
 		if (this.ActionMoveEvent != null)
 		{
